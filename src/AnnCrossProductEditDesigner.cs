@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 
+using Leadtools.Annotations.Core;
+
 namespace Leadtools.Annotations.Designers
 {
    /// <summary>
@@ -8,11 +10,18 @@ namespace Leadtools.Annotations.Designers
    /// </summary>
    public class AnnCrossProductEditDesigner : AnnEditDesigner
    {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      public AnnCrossProductEditDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
+         : base(automationControl, container, annObject)
+      {
+      }
+
       // Methods
       [MethodImpl(MethodImplOptions.NoInlining)]
       public override LeadPointD[] GetThumbLocations()
       {
-         return null;
+         // The four line ends, which are the object's points.
+         return base.GetThumbLocations();
       }
 
       /// <summary>
@@ -22,6 +31,7 @@ namespace Leadtools.Annotations.Designers
       [MethodImpl(MethodImplOptions.NoInlining)]
       protected override void MoveThumb(int thumbIndex, LeadPointD offset)
       {
+         base.MoveThumb(thumbIndex, offset);
       }
 
       /// <summary>
@@ -31,12 +41,14 @@ namespace Leadtools.Annotations.Designers
       [MethodImpl(MethodImplOptions.NoInlining)]
       protected override void Move(double offsetX, double offsetY)
       {
+         base.Move(offsetX, offsetY);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       protected override LeadPointD[] GetRotationReferencePoints()
       {
-         return null;
+         // The four line ends.
+         return base.GetRotationReferencePoints();
       }
    }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -30,7 +31,7 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return SnapToGridOptions != null && SnapToGridOptions.EnableSnap;
 			}
 		}
 
@@ -39,11 +40,12 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return _isMouseLeftButtonDown;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_isMouseLeftButtonDown = value;
 			}
 		}
 
@@ -52,11 +54,12 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _targetObject;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_targetObject = value;
 			}
 		}
 
@@ -65,7 +68,7 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return TargetObject;
 			}
 		}
 
@@ -74,7 +77,7 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _container;
 			}
 		}
 
@@ -83,11 +86,12 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return _restrictDesigners;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_restrictDesigners = value;
 			}
 		}
 
@@ -96,7 +100,7 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(LeadRectD);
+				return _container.Bounds;
 			}
 		}
 
@@ -107,7 +111,7 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual LeadPointD ClipPoint(LeadPointD point, LeadRectD clipRect)
 		{
-			return default(LeadPointD);
+			return new LeadPointD(Math.Min(Math.Max(point.X, clipRect.Left), clipRect.Right), Math.Min(Math.Max(point.Y, clipRect.Top), clipRect.Bottom));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -122,13 +126,17 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected AnnDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
 		{
+			_automationControl = automationControl;
+			_container = container;
+			_targetObject = annObject;
 		}
 
 		[SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IAnnObjectRenderer GetRenderer()
 		{
-			return null;
+			IAnnObjectRenderer renderer;
+			return _automationControl.Renderers.TryGetValue(_targetObject.GetType(), out renderer) ? renderer : null;
 		}
 
 		public IAnnAutomationControl AutomationControl
@@ -136,13 +144,14 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _automationControl;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Invalidate(LeadRectD rc)
 		{
+			_automationControl.Invalidate(rc);
 		}
 
 		public virtual bool HasStarted
@@ -150,19 +159,21 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return _hasStarted;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Start()
 		{
+			_hasStarted = true;
 		}
 
 		[SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords", MessageId = "End")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void End()
 		{
+			_hasStarted = false;
 		}
 
 		/// <summary>
@@ -172,27 +183,31 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool OnPointerDoubleClick(AnnContainer sender, AnnPointerEventArgs e)
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1")]
 		public virtual bool OnPointerDown(AnnContainer sender, AnnPointerEventArgs e)
 		{
-			return true;
+			if (e.Button == AnnMouseButton.Left)
+				_isMouseLeftButtonDown = true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1")]
 		public virtual bool OnPointerUp(AnnContainer sender, AnnPointerEventArgs e)
 		{
-			return true;
+			if (e.Button == AnnMouseButton.Left)
+				_isMouseLeftButtonDown = false;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool OnPointerMove(AnnContainer sender, AnnPointerEventArgs e)
 		{
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -201,7 +216,7 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal double GetRotationAngle(LeadMatrix matrix)
 		{
-			double result = 0.0;
+			double result = Math.Atan2(matrix.M12, matrix.M11) * 180 / Math.PI;
 			return result;
 		}
 
@@ -212,13 +227,18 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual LeadPointD SnapPointToGrid(LeadPointD position, bool clipToContainer)
 		{
-			return default(LeadPointD);
+			if (EnableSnapToGrid)
+			{
+				LeadSizeD cell = GetGridCellSize();
+				position = new LeadPointD(SnapToStep(position.X, cell.Width), SnapToStep(position.Y, cell.Height));
+			}
+			return clipToContainer ? ClipPoint(position, ClipRectangle) : position;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private LeadSizeD GetGridCellSize()
 		{
-			return default(LeadSizeD);
+			return new LeadSizeD(SnapToGridOptions.GridLength, SnapToGridOptions.GridLength);
 		}
 
 		/// <summary>
@@ -228,7 +248,7 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private double SnapToStep(double value, double step)
 		{
-			double result = 0.0;
+			double result = Math.Round(value / step) * step;
 			return result;
 		}
 
@@ -240,11 +260,12 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _snapToGridOptions;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_snapToGridOptions = value;
 			}
 		}
 	}

@@ -39,18 +39,20 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(AnnDesignerOperationStatus);
+				return _operationStatus;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Start()
 		{
+			base.Start();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void End()
 		{
+			base.End();
 		}
 
 		public event EventHandler<AnnDrawDesignerEventArgs> Draw
@@ -58,10 +60,12 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				_draw += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				_draw -= value;
 			}
 		}
 
@@ -72,6 +76,8 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void OnDraw(AnnDrawDesignerEventArgs e)
 		{
+			if (_draw != null)
+				_draw(this, e);
 		}
 
 		public virtual bool IsTargetObjectAdded
@@ -79,31 +85,65 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return _isTargetObjectAdded;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual bool StartWorking()
 		{
+			if (!Container.Children.Contains(TargetObject))
+			{
+				Container.Children.Add(TargetObject);
+				_isTargetObjectAdded = true;
+			}
+			if (!RaiseDraw(AnnDesignerOperationStatus.Start))
+			{
+				Cancel();
+				return false;
+			}
 			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual bool Working()
 		{
-			return true;
+			return RaiseDraw(AnnDesignerOperationStatus.Working);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Cancel()
 		{
+			if (_isTargetObjectAdded)
+			{
+				Container.Children.Remove(TargetObject);
+				_isTargetObjectAdded = false;
+			}
+			RaiseDraw(AnnDesignerOperationStatus.Canceled);
+			End();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual bool EndWorking()
 		{
+			RaiseDraw(AnnDesignerOperationStatus.End);
+			End();
 			return true;
+		}
+
+		/// <summary>
+		/// Sets the status, raises Draw with it and repaints the object where it was and where it is
+		/// now; false when a handler cancelled.
+		/// </summary>
+		private bool RaiseDraw(AnnDesignerOperationStatus status)
+		{
+			_operationStatus = status;
+			AnnDrawDesignerEventArgs e = new AnnDrawDesignerEventArgs(TargetObject, status);
+			OnDraw(e);
+			LeadRectD bounds = TargetObject.GetBounds();
+			Invalidate(LeadRectD.Union(_invalidateRect, bounds));
+			_invalidateRect = bounds;
+			return !e.Cancel;
 		}
 
 		public virtual bool ExtendedMode
@@ -111,11 +151,12 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return _extendedMode;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_extendedMode = value;
 			}
 		}
 
@@ -127,11 +168,12 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(AnnKeys);
+				return _extendedModeModifierKey;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_extendedModeModifierKey = value;
 			}
 		}
 
@@ -140,7 +182,7 @@ namespace Leadtools.Annotations.Designers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return _extendedMode || (AutomationControl.Keys & _extendedModeModifierKey) != AnnKeys.None;
 			}
 		}
 	}

@@ -45,9 +45,9 @@ namespace Leadtools.Annotations.Designers
       /// <returns>A set of LeadPointD that are reference points for rotation thumbs.</returns>
       protected virtual LeadPointD[] GetRotationReferencePoints()
       {
-		  // Returns null here, so callers must treat a null array as "no reference points" rather
-		  // than indexing into it.
-		  return null;
+		  // The object's own points; a designer whose object does not turn returns null, and then
+		  // there is no rotate center and no gripper.
+		  return TargetObject.Points.ToArray();
       }
       
       /// <summary>
@@ -58,13 +58,22 @@ namespace Leadtools.Annotations.Designers
       protected virtual LeadPointD GetRotateCenterPoint()
       {
 		  // The empty point is the value returned when no rotation center is defined.
-		  return LeadPointD.Empty;
+		  LeadPointD[] points = GetRotationReferencePoints();
+		  if (points == null)
+			  return LeadPointD.Empty;
+		  double x = 0, y = 0;
+		  foreach (LeadPointD point in points)
+		  {
+			  x += point.X;
+			  y += point.Y;
+		  }
+		  return new LeadPointD(x / points.Length, y / points.Length);
       }
 
       internal double GetScale()
       {
-		  // Returns zero, so any caller that divides by this scale must guard against zero first.
-		  return 0;
+		  // Pixels per container unit, as the host displays the container.
+		  return AutomationControl.Scale;
       }
 
       /// <summary>
@@ -74,10 +83,18 @@ namespace Leadtools.Annotations.Designers
       [SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate")]
       public virtual LeadPointD GetRotateGripper()
       {
-		  // Returns the empty point, the same value the center getter gives when no gripper is
-		  // defined.
-		  return LeadPointD.Empty;
+		  // While the object turns, the gripper stays under the pointer; with no reference points
+		  // it is the empty point.
+		  if (!_rotateFirstPoint.IsEmpty)
+			  return _rotateFirstPoint;
+		  LeadPointD point = GetIntersectionWithReferencePoints();
+		  return new LeadPointD(point.X, point.Y - RotateGripperDistance / GetScale());
       }
+
+      /// <summary>
+      /// How far, in pixels, the gripper lies above the top of the rotation reference points.
+      /// </summary>
+      private const double RotateGripperDistance = 20;
 
       /// <summary>
       /// Holds the pointer location where a drag began; it stays empty until a drag starts.
@@ -103,9 +120,8 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public event EventHandler<AnnEditDesignerEventArgs> Edit
       {
-         // Nothing is stored when a handler is added, so subscribing to Edit has no effect here.
-         add { }
-         remove { }
+         add { EditEventHandler += value; }
+         remove { EditEventHandler -= value; }
       }      
       #endregion
 
@@ -131,8 +147,8 @@ namespace Leadtools.Annotations.Designers
       private bool _ignoreHitTestThumbs;
       private bool _isModified;
       /// <summary>
-      /// Snapshot taken when an operation begins, so each move is measured from the start point
-      /// rather than from the last pointer event.
+      /// The pointer location that the object's present state answers to: it starts at the press
+      /// (at the thumb, for a thumb), and each move is measured from it.
       /// </summary>
       private LeadPointD _startWorkingLocation;
       private double _startWorkingBuffer;
@@ -141,6 +157,7 @@ namespace Leadtools.Annotations.Designers
       /// Creates an instance of the AnnEditDesigner class.
       /// </summary>
       public AnnEditDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
+         : base(automationControl, container, annObject)
       {
       }
 
@@ -159,9 +176,9 @@ namespace Leadtools.Annotations.Designers
       /// <returns>A set of thumb locations through which the user can manipulate the associated AnnObject.</returns>
       public virtual LeadPointD[] GetThumbLocations()
       {
-         // Returns null here; derived designers supply their own thumb layout, and callers must
-         // allow for a null array.
-         return null;
+         // The object's own points; derived designers supply their own thumb layout, and may
+         // return null for none.
+         return TargetObject.Points.ToArray();
       }
 
       /// <summary>
@@ -187,6 +204,8 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public override void Cancel()
       {
+         if (_operation != AnnEditDesignerOperation.None)
+            StopWorking(AnnDesignerOperationStatus.Canceled);
       }
 
       /// <summary>
@@ -244,6 +263,9 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public override void Start()
       {
+         base.Start();
+         // Shows the thumbs.
+         Invalidate(TargetObject.GetBounds());
       }
 
       /// <summary>
@@ -251,6 +273,7 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public override void End()
       {
+         base.End();
       }
 
       /// <summary>
@@ -259,9 +282,26 @@ namespace Leadtools.Annotations.Designers
       /// <param name="pt">The point to test.</param>
       public bool HitTestThumbs(LeadPointD pt)
       {
-         // Reports every point as over a thumb, so callers that branch on this value always take
-         // the thumb path.
-         return true;
+         // The thumb that is hit becomes MoveThumbIndex.
+         _moveThumbIndex = -1;
+         LeadPointD[] thumbs = GetThumbLocations();
+         if (_ignoreHitTestThumbs || thumbs == null)
+            return false;
+         double buffer = ThumbsHitTestBuffer / GetScale();
+         for (int i = 0; i < thumbs.Length; i++)
+         {
+            if (IsNear(pt, thumbs[i], buffer))
+            {
+               _moveThumbIndex = i;
+               return true;
+            }
+         }
+         return false;
+      }
+
+      private static bool IsNear(LeadPointD pt, LeadPointD target, double buffer)
+      {
+         return Math.Abs(pt.X - target.X) <= buffer && Math.Abs(pt.Y - target.Y) <= buffer;
       }
 
       /// <summary>
@@ -271,6 +311,29 @@ namespace Leadtools.Annotations.Designers
       [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
       public override bool OnPointerDown(AnnContainer sender, AnnPointerEventArgs e)
       {
+         base.OnPointerDown(sender, e);
+         if (e.Button != AnnMouseButton.Left)
+            return false;
+         double buffer = ThumbsHitTestBuffer / GetScale();
+         AnnEditDesignerOperation operation;
+         if (HitTestThumbs(e.Location))
+            operation = AnnEditDesignerOperation.MoveThumb;
+         else if (UseRotateThumbs && IsNear(e.Location, GetRotateGripper(), buffer))
+            operation = AnnEditDesignerOperation.Rotate;
+         else if (TargetObject.HitTest(e.Location, buffer))
+            operation = AnnEditDesignerOperation.Move;
+         else
+            return false;
+         if (!StartWorking(operation, _moveThumbIndex))
+         {
+            _operation = AnnEditDesignerOperation.None;
+            return false;
+         }
+         _dragOrigin = e.Location;
+         _startWorkingBuffer = WorkingBuffer / GetScale();
+         _startWorkingLocation = operation == AnnEditDesignerOperation.MoveThumb ? GetThumbLocations()[_moveThumbIndex] : e.Location;
+         if (operation == AnnEditDesignerOperation.Rotate)
+            _rotateFirstPoint = e.Location;
          // Returning true marks the pointer-down as handled by this designer.
          return true;
       }
@@ -281,7 +344,50 @@ namespace Leadtools.Annotations.Designers
       [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1")]
       public override bool OnPointerMove(AnnContainer sender, AnnPointerEventArgs e)
       {
+         base.OnPointerMove(sender, e);
+         if (_operation == AnnEditDesignerOperation.None)
+            return false;
+         LeadPointD point = e.Location;
+         // Nothing moves until the pointer has gone the working buffer from the press.
+         if (Math.Max(Math.Abs(point.X - _dragOrigin.X), Math.Abs(point.Y - _dragOrigin.Y)) < _startWorkingBuffer)
+            return true;
+         _startWorkingBuffer = 0;
+         if (_operation == AnnEditDesignerOperation.Move)
+         {
+            LeadRectD before = TargetObject.GetBounds();
+            Move(point.X - _startWorkingLocation.X, point.Y - _startWorkingLocation.Y);
+            SnapObjectToGrid(TargetObject, RestrictDesigners);
+            LeadRectD after = TargetObject.GetBounds();
+            // What the grid or the container held back stays owed to the pointer.
+            point = new LeadPointD(_startWorkingLocation.X + after.X - before.X, _startWorkingLocation.Y + after.Y - before.Y);
+         }
+         else if (_operation == AnnEditDesignerOperation.MoveThumb)
+         {
+            point = SnapPointToGrid(point, RestrictDesigners);
+            MoveThumb(_moveThumbIndex, new LeadPointD(point.X - _startWorkingLocation.X, point.Y - _startWorkingLocation.Y));
+         }
+         else
+         {
+            Rotate(_rotateFirstPoint, point);
+            _rotateFirstPoint = point;
+         }
+         _startWorkingLocation = point;
+         Invalidate(TargetObject.GetBounds());
+         if (!Working())
+            Cancel();
          return true;
+      }
+
+      /// <summary>
+      /// Turns the object about the rotate center by the angle swept from one point to the other.
+      /// </summary>
+      internal void Rotate(LeadPointD from, LeadPointD to)
+      {
+         LeadPointD center = GetRotateCenterPoint();
+         double angle = Math.Atan2(to.Y - center.Y, to.X - center.X) - Math.Atan2(from.Y - center.Y, from.X - center.X);
+         LeadMatrix matrix = new LeadMatrix();
+         matrix.RotateAt(angle * 180 / Math.PI, center.X, center.Y);
+         TargetObject.Transform(matrix);
       }
 
       /// <summary>
@@ -290,7 +396,23 @@ namespace Leadtools.Annotations.Designers
       [SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate")]
       protected LeadPointD GetIntersectionWithReferencePoints()
       {
-         return LeadPointD.Empty;
+         // The highest point, straight above the center, of the outline through the reference
+         // points.
+         LeadPointD[] points = GetRotationReferencePoints();
+         if (points == null)
+            return LeadPointD.Empty;
+         LeadPointD center = GetRotateCenterPoint();
+         LeadPointD result = center;
+         for (int i = 0; i < points.Length; i++)
+         {
+            LeadPointD a = points[i], b = points[(i + 1) % points.Length];
+            if (a.X == b.X || (a.X - center.X) * (b.X - center.X) > 0)
+               continue;
+            double y = a.Y + (b.Y - a.Y) * (center.X - a.X) / (b.X - a.X);
+            if (y < result.Y)
+               result = new LeadPointD(center.X, y);
+         }
+         return result;
       }
 
       /// <summary>
@@ -302,7 +424,11 @@ namespace Leadtools.Annotations.Designers
       {
          // Returns true to report that the operation started; derived designers can override this
          // to refuse an operation.
-         return true;
+         _operation = operation;
+         _moveThumbIndex = thumbIndex;
+         AnnEditDesignerEventArgs e = new AnnEditDesignerEventArgs(TargetObject, operation, AnnDesignerOperationStatus.Start);
+         OnEdit(e);
+         return !e.Cancel;
       }
 
       /// <summary>
@@ -310,7 +436,10 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       protected virtual bool Working()
       {
-         return true;
+         _isModified = true;
+         AnnEditDesignerEventArgs e = new AnnEditDesignerEventArgs(TargetObject, _operation, AnnDesignerOperationStatus.Working);
+         OnEdit(e);
+         return !e.Cancel;
       }
 
       /// <summary>
@@ -318,7 +447,16 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       protected virtual bool EndWorking()
       {
+         StopWorking(AnnDesignerOperationStatus.End);
          return true;
+      }
+
+      private void StopWorking(AnnDesignerOperationStatus status)
+      {
+         OnEdit(new AnnEditDesignerEventArgs(TargetObject, _operation, status));
+         _operation = AnnEditDesignerOperation.None;
+         _dragOrigin = LeadPointD.Empty;
+         ResetRotateThumbs();
       }
 
       /// <summary>
@@ -327,6 +465,8 @@ namespace Leadtools.Annotations.Designers
       /// <param name="e">The event data.</param>
       protected virtual void OnEdit(AnnEditDesignerEventArgs e)
       {
+         if (EditEventHandler != null)
+            EditEventHandler(this, e);
       }
 
       /// <summary>
@@ -336,6 +476,9 @@ namespace Leadtools.Annotations.Designers
       /// <param name="offsetY">The offset Y.</param>
       protected virtual void Move(double offsetX, double offsetY)
       {
+         LeadMatrix matrix = new LeadMatrix();
+         matrix.Translate(offsetX, offsetY);
+         TargetObject.Transform(matrix);
       }
 
       /// <summary>
@@ -344,6 +487,7 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       internal void CallMove(double offsetX, double offsetY)
       {
+         Move(offsetX, offsetY);
       }
 
       /// <summary>
@@ -353,6 +497,28 @@ namespace Leadtools.Annotations.Designers
       /// <param name="clipToContainer">True to keep the target object inside the container's bounds.</param>
       public virtual void SnapObjectToGrid(AnnObject targetObject, bool clipToContainer)
       {
+         LeadRectD bounds = targetObject.GetBounds();
+         SnapObjectToGrid(targetObject, new LeadPointD(bounds.X, bounds.Y), clipToContainer);
+      }
+
+      /// <summary>
+      /// Moves the object so that its reference point lands on the grid and, when asked, its
+      /// bounds stay inside the container.
+      /// </summary>
+      internal void SnapObjectToGrid(AnnObject targetObject, LeadPointD reference, bool clipToContainer)
+      {
+         LeadRectD bounds = targetObject.GetBounds();
+         LeadPointD snapped = SnapPointToGrid(reference, false);
+         if (clipToContainer)
+         {
+            // The bounds' top-left corner may go where the whole bounds still fit.
+            LeadRectD clip = ClipRectangle;
+            LeadPointD corner = ClipPoint(new LeadPointD(bounds.X + snapped.X - reference.X, bounds.Y + snapped.Y - reference.Y), new LeadRectD(clip.X, clip.Y, clip.Width - bounds.Width, clip.Height - bounds.Height));
+            snapped = new LeadPointD(corner.X - bounds.X + reference.X, corner.Y - bounds.Y + reference.Y);
+         }
+         LeadMatrix matrix = new LeadMatrix();
+         matrix.Translate(snapped.X - reference.X, snapped.Y - reference.Y);
+         targetObject.Transform(matrix);
       }
 
       /// <summary>
@@ -361,6 +527,11 @@ namespace Leadtools.Annotations.Designers
       /// <param name="rc">The rectangle to invalidate.</param>
       public override void Invalidate(LeadRectD rc)
       {
+         // The area grows by the thumbs, and what was painted last is repainted with it.
+         double buffer = ThumbsHitTestBuffer / GetScale();
+         rc = LeadRectD.Inflate(rc, buffer, buffer);
+         base.Invalidate(LeadRectD.Union(invalidateRect, rc));
+         invalidateRect = rc;
       }
 
       /// <summary>
@@ -370,6 +541,13 @@ namespace Leadtools.Annotations.Designers
       /// <param name="offset">How much to move the thumb.</param>
       protected virtual void MoveThumb(int thumbIndex, LeadPointD offset)
       {
+         // With the rotate modifier key held, the thumb turns the object instead.
+         LeadPointD thumb = GetThumbLocations()[thumbIndex];
+         LeadPointD moved = new LeadPointD(thumb.X + offset.X, thumb.Y + offset.Y);
+         if ((AutomationControl.Keys & RotateModifierKey) != AnnKeys.None)
+            Rotate(thumb, moved);
+         else
+            TargetObject.Points[thumbIndex] = moved;
       }
 
       /// <summary>
@@ -377,6 +555,8 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public virtual void ResetRotateThumbs()
       {
+         _rotateFirstPoint = LeadPointD.Empty;
+         Invalidate(TargetObject.GetBounds());
       }
 
       /// <summary>
@@ -385,9 +565,12 @@ namespace Leadtools.Annotations.Designers
       [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1")]
       public override bool OnPointerUp(AnnContainer sender, AnnPointerEventArgs e)
       {
+         base.OnPointerUp(sender, e);
+         if (e.Button != AnnMouseButton.Left || _operation == AnnEditDesignerOperation.None)
+            return false;
          // Returning true marks the pointer-up as handled, which ends this designer's handling of
          // the gesture.
-         return true;
+         return EndWorking();
       }
 
       /// <summary>
@@ -395,6 +578,10 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public override bool OnPointerDoubleClick(AnnContainer sender, AnnPointerEventArgs e)
       {
+         if (!TargetObject.HitTest(e.Location, ThumbsHitTestBuffer / GetScale()))
+            return false;
+         if (EditContent != null)
+            EditContent(this, new AnnEditContentEventArgs(TargetObject));
          return true;
       }
    }

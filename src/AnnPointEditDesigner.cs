@@ -9,6 +9,14 @@ namespace Leadtools.Annotations.Designers
    public  partial class AnnPointEditDesigner : AnnEditDesigner
    {
       /// <summary>
+      /// Creates an instance of the AnnPointEditDesigner class.
+      /// </summary>
+      public AnnPointEditDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
+         : base(automationControl, container, annObject)
+      {
+      }
+
+      /// <summary>
       /// Gets an array of point used to calculate the onscreen length and angle during a rotation operation.
       /// </summary>
       /// <returns>An array of points used to calculate the onscreen length and angle during a rotation operation.</returns>
@@ -25,9 +33,8 @@ namespace Leadtools.Annotations.Designers
       /// <returns>A set of thumb locations through which the user can manipulate the associated AnnObject.</returns>
       public override LeadPointD[] GetThumbLocations()
       {
-		  // Returns null, so a caller gets no thumb array for a point annotation and must not
-		  // index into it.
-		  return null;
+		  // One thumb, at the point.
+		  return new LeadPointD[] { TargetObject.Points[0] };
       }
 
       /// <summary>
@@ -37,7 +44,8 @@ namespace Leadtools.Annotations.Designers
       /// <param name="offset">How much to move the thumb.</param>
       protected override void MoveThumb(int thumbIndex, LeadPointD offset)
       {
-		  
+		  LeadPointD point = TargetObject.Points[0];
+		  TargetObject.Points[0] = new LeadPointD(point.X + offset.X, point.Y + offset.Y);
       }
    }
 }

@@ -22,6 +22,14 @@ namespace Leadtools.Annotations.Designers
       private int _thumbsGap;
 
       /// <summary>
+      /// Creates an instance of the AnnPolylineEditDesigner class.
+      /// </summary>
+      public AnnPolylineEditDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
+         : base(automationControl, container, annObject)
+      {
+      }
+
+      /// <summary>
       /// Gets or sets how much space to place between the previous or next thumb. 
       /// </summary>
       /// <value>How much space to place between the previous or next thumb.</value>
@@ -37,8 +45,8 @@ namespace Leadtools.Annotations.Designers
       /// <returns>The locations of the thumbs that will be used to determine part of the AnnPolylineObject is being manipulated.</returns>
       public override LeadPointD[] GetThumbLocations()
       {
-		  // Returns null here; callers must handle a null thumb array.
-		  return null;
+		  // A thumb per vertex.
+		  return base.GetThumbLocations();
       }
 
       /// <summary>
@@ -47,8 +55,9 @@ namespace Leadtools.Annotations.Designers
       /// <returns>The center point of the rotation bounding region.</returns>
       protected override LeadPointD GetRotateCenterPoint()
       {
-		  // Returns the empty point as the rotation center for a polyline.
-		  return LeadPointD.Empty;
+		  // The centre of the polyline's bounds.
+		  LeadRectD bounds = TargetObject.GetBounds();
+		  return new LeadPointD(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
       }
 
       /// <summary>
@@ -58,7 +67,8 @@ namespace Leadtools.Annotations.Designers
       /// <param name="offset">How much to move the thumb.</param>
       protected override void MoveThumb(int thumbIndex, LeadPointD offset)
       {
-		  
+		  // Moves the vertex of that thumb.
+		  base.MoveThumb(thumbIndex, offset);
       }
 
       /// <summary>
@@ -67,7 +77,9 @@ namespace Leadtools.Annotations.Designers
       /// <returns>An array of points used to calculate the onscreen length and angle during a rotation operation.</returns>
       protected override LeadPointD[] GetRotationReferencePoints()
       {
-		  return null;
+		  // The corners of the polyline's bounds.
+		  LeadRectD bounds = TargetObject.GetBounds();
+		  return new LeadPointD[] { new LeadPointD(bounds.Left, bounds.Top), new LeadPointD(bounds.Right, bounds.Top), new LeadPointD(bounds.Right, bounds.Bottom), new LeadPointD(bounds.Left, bounds.Bottom) };
       }      
    }
 }

@@ -18,6 +18,7 @@ namespace Leadtools.Annotations.Designers
       /// Creates an instance of the AnnRunDesigner class.
       /// </summary>
       public AnnRunDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
+         : base(automationControl, container, annObject)
       {
 		  
 	  }
@@ -41,7 +42,12 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public override void Cancel()
       {
-		  
+		  // A run is under way from a press on the object until its release.
+		  if (!IsMouseLeftButtonDown)
+			  return;
+		  IsMouseLeftButtonDown = false;
+		  OnRun(new AnnRunDesignerEventArgs(TargetObject, AnnDesignerOperationStatus.Canceled));
+		  End();
 	  }
 
 
@@ -53,8 +59,10 @@ namespace Leadtools.Annotations.Designers
       /// <remarks>This virtual method should be overridden in a custom designer.</remarks>
       protected virtual  bool StartWorking()
       {
-		  // Returns false, so no run operation starts unless a derived designer overrides this.
-		  return false;
+		  // Returns false when a handler cancelled the run.
+		  AnnRunDesignerEventArgs e = new AnnRunDesignerEventArgs(TargetObject, AnnDesignerOperationStatus.Start);
+		  OnRun(e);
+		  return !e.Cancel;
       }
 
       /// <summary>
@@ -63,8 +71,9 @@ namespace Leadtools.Annotations.Designers
       /// <remarks>This virtual method should be overridden in a custom designer.</remarks>
       protected virtual  bool Working()
       {
-		  // Returns false, so the base designer does no processing during a run.
-		  return false;
+		  AnnRunDesignerEventArgs e = new AnnRunDesignerEventArgs(TargetObject, AnnDesignerOperationStatus.Working);
+		  OnRun(e);
+		  return !e.Cancel;
       }
 
       /// <summary>
@@ -73,8 +82,9 @@ namespace Leadtools.Annotations.Designers
       /// <remarks>This virtual method should be overridden in a custom designer.</remarks>
       protected virtual  bool EndWorking()
       {
-		  // Returns false, so ending a run in the base designer does nothing.
-		  return false;
+		  OnRun(new AnnRunDesignerEventArgs(TargetObject, AnnDesignerOperationStatus.End));
+		  End();
+		  return true;
       }
       #endregion
       
@@ -85,7 +95,13 @@ namespace Leadtools.Annotations.Designers
       /// <param name="e">The event fired.</param>
       protected virtual void OnRun(AnnRunDesignerEventArgs e)
       {
-		  
+		  if (Run != null)
+			  Run(this, e);
+      }
+
+      private bool HitTest(LeadPointD point)
+      {
+		  return TargetObject.HitTest(point, HitTestBuffer / AutomationControl.Scale);
       }   
 
       #region Pointer Handlers
@@ -98,7 +114,10 @@ namespace Leadtools.Annotations.Designers
       public override bool OnPointerDown(AnnContainer sender, AnnPointerEventArgs e)
       {
 		  // Returning false leaves the press unhandled, so other handlers can still process it.
-		  return false;
+		  if (e.Button != AnnMouseButton.Left || !HitTest(e.Location) || !StartWorking())
+			  return false;
+		  IsMouseLeftButtonDown = true;
+		  return true;
       }
 
       /// <summary>
@@ -109,7 +128,10 @@ namespace Leadtools.Annotations.Designers
       public override bool OnPointerMove(AnnContainer sender, AnnPointerEventArgs e)
       {
 		  // Returning false leaves pointer moves unhandled by this designer.
-		  return false;
+		  if (!IsMouseLeftButtonDown)
+			  return false;
+		  Working();
+		  return true;
       }
 
       /// <summary>
@@ -120,7 +142,15 @@ namespace Leadtools.Annotations.Designers
       public override bool OnPointerUp(AnnContainer sender, AnnPointerEventArgs e)
       {
 		  // Returning false leaves the release unhandled.
-		  return false;
+		  if (e.Button != AnnMouseButton.Left || !IsMouseLeftButtonDown)
+			  return false;
+		  if (!HitTest(e.Location))
+		  {
+			  Cancel();
+			  return true;
+		  }
+		  IsMouseLeftButtonDown = false;
+		  return EndWorking();
       }
 
       /// <summary>

@@ -18,11 +18,27 @@ namespace Leadtools.Annotations.Designers
       private LeadPointD _oldUnitVectorY;
 
       /// <summary>
+      /// Creates an instance of the AnnSelectionEditDesigner class.
+      /// </summary>
+      public AnnSelectionEditDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
+         : base(automationControl, container, annObject)
+      {
+      }
+
+      /// <summary>
       /// Starts the designer operation.
       /// </summary>
       public override void Start()
       {
-		  
+		  base.Start();
+		  RecordSelection();
+      }
+
+      private void RecordSelection()
+      {
+		  GetAxes(TargetObject, out _oldUnitVectorX, out _oldUnitVectorY);
+		  _oldWidth = Project(TargetObject.Points[1], _oldUnitVectorX) - Project(TargetObject.Points[0], _oldUnitVectorX);
+		  _oldHeight = Project(TargetObject.Points[3], _oldUnitVectorY) - Project(TargetObject.Points[0], _oldUnitVectorY);
       }
 
       /// <summary>
@@ -42,8 +58,8 @@ namespace Leadtools.Annotations.Designers
       /// <returns>The location of the thumbs created by default for this object.</returns>
       public override LeadPointD[] GetThumbLocations()
       {
-		  // Returns null, so a selection exposes no thumb array here.
-		  return null;
+		  // The four corners.
+		  return TargetObject.Points.ToArray();
       }
       
       /// <summary>
@@ -53,7 +69,9 @@ namespace Leadtools.Annotations.Designers
       /// <param name="offset">How much to move the thumb.</param>
       protected override void MoveThumb(int thumbIndex, LeadPointD offset)
       {
-		  
+		  // The corners are the rectangle's first four thumbs; the selected objects follow in
+		  // OnPointerMove.
+		  base.MoveThumb(thumbIndex, offset);
       }
 
       /// <summary>
@@ -61,7 +79,9 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public override void End()
       {
-		  
+		  if (Operation != AnnEditDesignerOperation.None)
+			  EndWorking();
+		  base.End();
       }
 
       /// <summary>
@@ -71,8 +91,21 @@ namespace Leadtools.Annotations.Designers
       /// <param name="e">AnnPointerEventArgs containing event information.</param>
       public override bool OnPointerMove(AnnContainer sender, AnnPointerEventArgs e)
       {
+		  LeadPointD origin = TargetObject.Points[0], oldX = _oldUnitVectorX, oldY = _oldUnitVectorY;
+		  double oldWidth = _oldWidth, oldHeight = _oldHeight;
+		  bool handled = base.OnPointerMove(sender, e);
+		  RecordSelection();
+		  // Each selected object keeps its place in the selection: the old frame maps onto the new
+		  // one, so a resize scales them from the fixed corner.
+		  double scaleX = oldWidth > 0 ? _oldWidth / oldWidth : 1, scaleY = oldHeight > 0 ? _oldHeight / oldHeight : 1;
+		  LeadPointD x = _oldUnitVectorX, y = _oldUnitVectorY, p0 = TargetObject.Points[0];
+		  double m11 = scaleX * oldX.X * x.X + scaleY * oldY.X * y.X, m21 = scaleX * oldX.Y * x.X + scaleY * oldY.Y * y.X;
+		  double m12 = scaleX * oldX.X * x.Y + scaleY * oldY.X * y.Y, m22 = scaleX * oldX.Y * x.Y + scaleY * oldY.Y * y.Y;
+		  LeadMatrix matrix = new LeadMatrix(m11, m12, m21, m22, p0.X - origin.X * m11 - origin.Y * m21, p0.Y - origin.X * m12 - origin.Y * m22);
+		  foreach (AnnObject selected in ((AnnSelectionObject)TargetObject).SelectedObjects)
+			  selected.Transform(matrix);
 		  // Returning true marks the move as handled by the selection designer.
-		  return true;
+		  return handled;
       }   
    }
 }

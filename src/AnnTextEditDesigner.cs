@@ -13,6 +13,14 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       public event EventHandler<AnnEditTextEventArgs> EditText;
    
+      /// <summary>
+      /// Creates an instance of the AnnTextEditDesigner class.
+      /// </summary>
+      public AnnTextEditDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
+         : base(automationControl, container, annObject)
+      {
+      }
+
       #region Text Editing Properties
       /// <summary>
       /// When set, the text object is resized after editing ends to fit the new content.
@@ -51,6 +59,10 @@ namespace Leadtools.Annotations.Designers
       /// <param name="e"> AnnPointerEventArgs containing event information.</param>
       public override bool OnPointerDoubleClick(AnnContainer sender, AnnPointerEventArgs e)
       {
+		  if (!TargetObject.HitTest(e.Location, ThumbsHitTestBuffer / GetScale()))
+			  return base.OnPointerDoubleClick(sender, e);
+		  if (EditText != null)
+			  EditText(this, new AnnEditTextEventArgs(TargetObject, TargetObject.GetBounds()));
 		  // Returning true marks the double click as handled, the gesture that begins text
 		  // editing.
 		  return true;

@@ -15,13 +15,25 @@ namespace Leadtools.Annotations.Designers
       private int _count;
    
       /// <summary>
+      /// Creates an instance of the AnnTextPointerEditDesigner class.
+      /// </summary>
+      public AnnTextPointerEditDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnObject annObject)
+         : base(automationControl, container, annObject)
+      {
+      }
+
+      /// <summary>
       /// Computes the location of the thumbs that will be used to determine what part of the AnnTextPointerObject is being manipulated.
       /// </summary>
       /// <returns>The locations of the thumbs that will be used to determine part of the AnnTextPointerObject is being manipulated.</returns>
       public override LeadPointD[] GetThumbLocations()
       {
-		  // Returns null; callers must handle a null thumb array for a text pointer.
-		  return null;
+		  // The rectangle's thumbs, then one at the pointer's tip.
+		  LeadPointD[] thumbs = base.GetThumbLocations();
+		  _count = thumbs.Length;
+		  Array.Resize(ref thumbs, _count + 1);
+		  thumbs[_count] = ((AnnTextPointerObject)TargetObject).PointerPosition;
+		  return thumbs;
       }         
             
       /// <summary>
@@ -31,7 +43,11 @@ namespace Leadtools.Annotations.Designers
       /// <param name="offset">How much to move the thumb.</param>
       protected override void MoveThumb(int thumbIndex, LeadPointD offset)
       {
-		  
+		  AnnTextPointerObject textPointer = (AnnTextPointerObject)TargetObject;
+		  if (thumbIndex != _count)
+			  base.MoveThumb(thumbIndex, offset);
+		  else
+			  textPointer.PointerPosition = new LeadPointD(textPointer.PointerPosition.X + offset.X, textPointer.PointerPosition.Y + offset.Y);
       }      
    }
 }

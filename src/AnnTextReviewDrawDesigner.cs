@@ -27,10 +27,22 @@ namespace Leadtools.Annotations.Designers
          _dummyRectangle.Stroke = AnnStroke.Create(AnnSolidColorBrush.Create("#80000000"), LeadLengthDExtensions.Create(3));
       }
 
+      /// <summary>
+      /// Draws with the shared dummy rectangle; the text review object takes its place at the end.
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      public AnnTextReviewDrawDesigner(IAnnAutomationControl automationControl, AnnContainer container, AnnTextReviewObject annObject)
+         : base(automationControl, container, _dummyRectangle)
+      {
+         _annTextReviewObject = annObject;
+      }
+
       [MethodImpl(MethodImplOptions.NoInlining)]
       protected override bool EndWorking()
       {
-         return true;
+         _annTextReviewObject.Rect = _dummyRectangle.Rect;
+         Container.Children[Container.Children.IndexOf(_dummyRectangle)] = _annTextReviewObject;
+         return base.EndWorking();
       }
 
       // Properties
@@ -39,7 +51,7 @@ namespace Leadtools.Annotations.Designers
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-            return null;
+            return _annTextReviewObject;
          }
       }
    }
