@@ -147,8 +147,8 @@ namespace Leadtools.Annotations.Designers
       private bool _ignoreHitTestThumbs;
       private bool _isModified;
       /// <summary>
-      /// The pointer location that the object's present state answers to: it starts at the press
-      /// (at the thumb, for a thumb), and each move is measured from it.
+      /// The pointer location that the object's present state answers to: it starts at the press,
+      /// and each move is measured from it.
       /// </summary>
       private LeadPointD _startWorkingLocation;
       private double _startWorkingBuffer;
@@ -331,7 +331,8 @@ namespace Leadtools.Annotations.Designers
          }
          _dragOrigin = e.Location;
          _startWorkingBuffer = WorkingBuffer / GetScale();
-         _startWorkingLocation = operation == AnnEditDesignerOperation.MoveThumb ? GetThumbLocations()[_moveThumbIndex] : e.Location;
+         // A thumb moves in whole grid cells when snapping is on.
+         _startWorkingLocation = operation == AnnEditDesignerOperation.MoveThumb ? SnapPointToGrid(e.Location, false) : e.Location;
          if (operation == AnnEditDesignerOperation.Rotate)
             _rotateFirstPoint = e.Location;
          // Returning true marks the pointer-down as handled by this designer.
