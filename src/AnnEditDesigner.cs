@@ -282,21 +282,19 @@ namespace Leadtools.Annotations.Designers
       /// <param name="pt">The point to test.</param>
       public bool HitTestThumbs(LeadPointD pt)
       {
-         // The thumb that is hit becomes MoveThumbIndex.
-         _moveThumbIndex = -1;
+         return GetThumbIndex(pt) >= 0;
+      }
+
+      /// <summary>
+      /// The index of the thumb within ThumbsHitTestBuffer pixels of the point, or -1.
+      /// </summary>
+      private int GetThumbIndex(LeadPointD pt)
+      {
          LeadPointD[] thumbs = GetThumbLocations();
          if (_ignoreHitTestThumbs || thumbs == null)
-            return false;
+            return -1;
          double buffer = ThumbsHitTestBuffer / GetScale();
-         for (int i = 0; i < thumbs.Length; i++)
-         {
-            if (IsNear(pt, thumbs[i], buffer))
-            {
-               _moveThumbIndex = i;
-               return true;
-            }
-         }
-         return false;
+         return Array.FindIndex(thumbs, thumb => IsNear(pt, thumb, buffer));
       }
 
       private static bool IsNear(LeadPointD pt, LeadPointD target, double buffer)
@@ -315,8 +313,9 @@ namespace Leadtools.Annotations.Designers
          if (e.Button != AnnMouseButton.Left)
             return false;
          double buffer = ThumbsHitTestBuffer / GetScale();
+         int thumbIndex = GetThumbIndex(e.Location);
          AnnEditDesignerOperation operation;
-         if (HitTestThumbs(e.Location))
+         if (thumbIndex >= 0)
             operation = AnnEditDesignerOperation.MoveThumb;
          else if (UseRotateThumbs && IsNear(e.Location, GetRotateGripper(), buffer))
             operation = AnnEditDesignerOperation.Rotate;
@@ -324,7 +323,7 @@ namespace Leadtools.Annotations.Designers
             operation = AnnEditDesignerOperation.Move;
          else
             return false;
-         if (!StartWorking(operation, _moveThumbIndex))
+         if (!StartWorking(operation, thumbIndex))
          {
             _operation = AnnEditDesignerOperation.None;
             return false;

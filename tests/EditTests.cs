@@ -63,10 +63,12 @@ namespace Leadtools.Annotations.Designers.Tests
          Control.Scale = 2;
          Assert.Equal(polygon.Points, designer.GetThumbLocations());
          Assert.True(designer.HitTestThumbs(new LeadPointD(202, 98)));
-         Assert.Equal(1, designer.MoveThumbIndex);
          Assert.False(designer.HitTestThumbs(new LeadPointD(203, 100)));
 
-         Drag(designer, 201, 99, 231, 129);
+         designer.OnPointerDown(Container, At(201, 99));
+         Assert.Equal(1, designer.MoveThumbIndex);
+         designer.OnPointerMove(Container, At(231, 129));
+         designer.OnPointerUp(Container, At(231, 129));
          AssertPoint(230, 130, polygon.Points[1]);
          Assert.Equal("MoveThumb End", _edits[_edits.Count - 1]);
 
