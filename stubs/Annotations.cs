@@ -80,10 +80,7 @@ namespace Leadtools.Annotations.Core
       public List<AnnObject> SelectedObjects { get { return _selectedObjects; } }
    }
 
-   public class AnnTextObject : AnnRectangleObject
-   {
-      public string Text { get; set; }
-   }
+   public class AnnTextObject : AnnRectangleObject { }
 
    /// <summary>A text rectangle with a pointer from it to PointerPosition.</summary>
    public class AnnTextPointerObject : AnnTextObject
