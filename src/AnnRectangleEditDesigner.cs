@@ -54,7 +54,7 @@ namespace Leadtools.Annotations.Designers
       public override bool OnPointerDown(AnnContainer sender, AnnPointerEventArgs e)
       {
 		  CaptureRectangle();
-		  // Returning true marks the press as handled by the rectangle designer.
+		  // The base decides whether the press is handled.
 		  return base.OnPointerDown(sender, e);
       }
 

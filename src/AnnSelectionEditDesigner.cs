@@ -104,7 +104,7 @@ namespace Leadtools.Annotations.Designers
 		  LeadMatrix matrix = new LeadMatrix(m11, m12, m21, m22, p0.X - origin.X * m11 - origin.Y * m21, p0.Y - origin.X * m12 - origin.Y * m22);
 		  foreach (AnnObject selected in ((AnnSelectionObject)TargetObject).SelectedObjects)
 			  selected.Transform(matrix);
-		  // Returning true marks the move as handled by the selection designer.
+		  // Handled as the base handled it.
 		  return handled;
       }   
    }
