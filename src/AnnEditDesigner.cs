@@ -422,8 +422,8 @@ namespace Leadtools.Annotations.Designers
       /// <param name="thumbIndex">Index of the thumb involved.</param>
       protected virtual bool StartWorking(AnnEditDesignerOperation operation, int thumbIndex)
       {
-         // Returns true to report that the operation started; derived designers can override this
-         // to refuse an operation.
+         // Returns true to report that the operation started, false when an Edit handler cancelled
+         // it; derived designers can override this to refuse an operation.
          _operation = operation;
          _moveThumbIndex = thumbIndex;
          AnnEditDesignerEventArgs e = new AnnEditDesignerEventArgs(TargetObject, operation, AnnDesignerOperationStatus.Start);
