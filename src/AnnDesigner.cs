@@ -216,8 +216,7 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal double GetRotationAngle(LeadMatrix matrix)
 		{
-			double result = Math.Atan2(matrix.M12, matrix.M11) * 180 / Math.PI;
-			return result;
+			return Math.Atan2(matrix.M12, matrix.M11) * 180 / Math.PI;
 		}
 
 		/// <summary>
@@ -248,8 +247,7 @@ namespace Leadtools.Annotations.Designers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private double SnapToStep(double value, double step)
 		{
-			double result = Math.Round(value / step) * step;
-			return result;
+			return Math.Round(value / step) * step;
 		}
 
 		/// <summary>
