@@ -10,9 +10,9 @@ namespace Leadtools.Annotations.Designers
    public  partial class AnnTextPointerEditDesigner : AnnTextEditDesigner
    {
       /// <summary>
-      /// Count used while laying out or moving thumbs; it starts at zero.
+      /// Index of the thumb at the pointer's tip, which follows the rectangle's thumbs.
       /// </summary>
-      private int _count;
+      private int _pointerThumbIndex;
    
       /// <summary>
       /// Creates an instance of the AnnTextPointerEditDesigner class.
@@ -30,9 +30,9 @@ namespace Leadtools.Annotations.Designers
       {
 		  // The rectangle's thumbs, then one at the pointer's tip.
 		  LeadPointD[] thumbs = base.GetThumbLocations();
-		  _count = thumbs.Length;
-		  Array.Resize(ref thumbs, _count + 1);
-		  thumbs[_count] = ((AnnTextPointerObject)TargetObject).PointerPosition;
+		  _pointerThumbIndex = thumbs.Length;
+		  Array.Resize(ref thumbs, _pointerThumbIndex + 1);
+		  thumbs[_pointerThumbIndex] = ((AnnTextPointerObject)TargetObject).PointerPosition;
 		  return thumbs;
       }         
             
@@ -44,7 +44,7 @@ namespace Leadtools.Annotations.Designers
       protected override void MoveThumb(int thumbIndex, LeadPointD offset)
       {
 		  AnnTextPointerObject textPointer = (AnnTextPointerObject)TargetObject;
-		  if (thumbIndex != _count)
+		  if (thumbIndex != _pointerThumbIndex)
 			  base.MoveThumb(thumbIndex, offset);
 		  else
 			  textPointer.PointerPosition = new LeadPointD(textPointer.PointerPosition.X + offset.X, textPointer.PointerPosition.Y + offset.Y);
