@@ -16,7 +16,6 @@ namespace Leadtools.Annotations.Designers
       {
       }
 
-      // Methods
       [MethodImpl(MethodImplOptions.NoInlining)]
       public override LeadPointD[] GetThumbLocations()
       {

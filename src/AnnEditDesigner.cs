@@ -111,7 +111,6 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       private LeadPointD _rotateFirstPoint = LeadPointD.Empty;
 
-      // Events
       #region Edit
       private EventHandler<AnnEditDesignerEventArgs> EditEventHandler;
 

@@ -16,7 +16,6 @@ namespace Leadtools.Annotations.Designers
       /// </summary>
       private static AnnRectangleObject _dummyRectangle;
 
-      // Methods
       [MethodImpl(MethodImplOptions.NoInlining)]
       [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1810:InitializeReferenceTypeStaticFieldsInline")]
       static AnnTextReviewDrawDesigner()
@@ -45,7 +44,6 @@ namespace Leadtools.Annotations.Designers
          return base.EndWorking();
       }
 
-      // Properties
       public override AnnObject FinalTargetObject
       {
          [MethodImpl(MethodImplOptions.NoInlining)]
